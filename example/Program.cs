@@ -19,8 +19,8 @@ public static class Program
 				level = args[i];
 			} else if (level != null && int.TryParse (args[i], out entrance)) {
 			} else {
-				Console.Error.WriteLine (Usage + "\nlevels: " + string.Join (", ", Levels.names));
-				return 2;
+				level = null;
+				break;
 			}
 		}
 		if (level == null) {
