@@ -28,6 +28,7 @@ public class GoldNugget : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
+		goldNuggetMesh.Rotate(Vector3.up * speedA);
 		goldNuggetMesh.Rotate(Vector3.forward * speedB);
 		goldNuggetMesh.Rotate(Vector3.right * speedC);
 	}
