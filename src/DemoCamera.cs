@@ -21,8 +21,7 @@ public class DemoCamera : MonoBehaviour
 	//This functions returns the distance between the camera and the character in X and Z (Side view)
 	public float distanceZXcurrent()
 	{
-		Vector3 characterPosition = MyCharacter.transform.position;
-		return Vector3.Distance(new Vector3(characterPosition.x, 0, MyCharacter.transform.position.z), new Vector3(transform.position.x, 0, transform.position.z));
+		return Vector3.Distance(new Vector3(MyCharacter.transform.position.x, 0, MyCharacter.transform.position.z), new Vector3(transform.position.x, 0, transform.position.z));
 	}
 	
 	//This function returns a GameObject that is at the camera's position, but doesn't rotate along the x or z axes

@@ -12,10 +12,8 @@ public class FadeToBlack : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		Color tempColor = black.color;
-		
 		// Alpha falls by 1 per second, so a fully opaque overlay clears in about one second.
-		if(tempColor.a > 0)
+		if(black.color.a > 0)
 		{
 			black.color = new Color(black.color.r, black.color.g, black.color.b, black.color.a - 1f * Time.deltaTime);
 		}

@@ -52,8 +52,7 @@ public class WorldTurner : MonoBehaviour {
 			this.transform.eulerAngles = new Vector3 (Mathf.Round(this.transform.eulerAngles.x), Mathf.Round(this.transform.eulerAngles.y), Mathf.Round(this.transform.eulerAngles.z));
 			// A turn starts only when none is running and the ramp's x and z angles are zero.
 			if(timer == 0){
-				Vector3 tempScreen = this.transform.eulerAngles;
-				if(tempScreen.x < 1){		
+				if(this.transform.eulerAngles.x < 1){		
 					if(this.transform.eulerAngles.z < 1){		
 						other.GetComponent<AudioSource>().PlayOneShot(Sound);
 						other.GetComponent<AudioSource>().pitch = 1;
